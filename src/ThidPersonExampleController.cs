@@ -1,0 +1,43 @@
+using UnityEngine;
+
+[RequireComponent (typeof (CharacterController))]
+public class ThidPersonExampleController : MonoBehaviour 
+{
+    private Transform _mainCameraTransform;
+    private Transform _transform;
+    private CharacterController _characterController;
+
+    public float MovementSpeed = 10.0f;
+
+    void OnEnable()
+    {
+        _mainCameraTransform = Camera.main.GetComponent<Transform>();
+        _characterController = GetComponent<CharacterController>();
+        _transform = GetComponent<Transform>();
+    }
+
+    public void Update () 
+    {
+        // Stick vertical goes into y, which TransformDirection maps along the camera's up before y
+        // is dropped.
+        Vector3 movementVector = new Vector3(CnControls.CnInputManager.GetAxis("Horizontal"), CnControls.CnInputManager.GetAxis("Vertical"));
+        Vector3 velocity = Vector3.zero;
+
+        if (movementVector.sqrMagnitude > 0.001f)
+        {
+            // convert coordinates to camera direction
+                velocity = _mainCameraTransform.TransformDirection(movementVector);
+                velocity.y = 0;
+                // Normalized, so horizontal speed is one unit per second.
+                velocity.Normalize();
+
+            _transform.forward = velocity;
+        }
+
+        // Gravity is added fresh each frame rather than accumulated, so falling speed stays
+        // constant.
+        velocity += Physics.gravity;
+
+        _characterController.Move(velocity*Time.deltaTime);
+    }
+}
