@@ -28,8 +28,8 @@ public class ThidPersonExampleController : MonoBehaviour
             // convert coordinates to camera direction
                 velocity = _mainCameraTransform.TransformDirection(movementVector);
                 velocity.y = 0;
-                // Normalized, so horizontal speed is one unit per second.
-                velocity.Normalize();
+                // Normalized and scaled, so horizontal speed is MovementSpeed units per second.
+                velocity = velocity.normalized * MovementSpeed;
 
             _transform.forward = velocity;
         }

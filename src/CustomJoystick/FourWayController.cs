@@ -45,7 +45,7 @@ namespace CustomJoystick
                 }
             }
 
-            Vector3 worldDir = _mainCameraTransform.InverseTransformDirection(dir);
+            Vector3 worldDir = _mainCameraTransform.TransformDirection(dir);
             worldDir.y = 0;
             // Flattened and normalized, so speed is one unit per second whatever the stick
             // strength.
