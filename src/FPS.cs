@@ -13,7 +13,7 @@ public class FPS : MonoBehaviour
         {
             if (Time.timeScale == 1)
             {
-                yield return new WaitForSeconds(0.05f);
+                yield return new WaitForSecondsRealtime(0.05f);
                 count = 1 / Time.deltaTime;
                 label = "FPS :" + Mathf.Round(count);
             }
@@ -21,7 +21,7 @@ public class FPS : MonoBehaviour
             {
                 label = "Pause";
             }            
-            yield return new WaitForSeconds(0.5f);
+            yield return new WaitForSecondsRealtime(0.5f);
         }
     }
  

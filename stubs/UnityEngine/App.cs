@@ -126,6 +126,16 @@ namespace UnityEngine
 		}
 	}
 
+	public class WaitForSecondsRealtime
+	{
+		internal readonly float seconds;
+
+		public WaitForSecondsRealtime (float seconds)
+		{
+			this.seconds = seconds;
+		}
+	}
+
 	public class Sprite : Object
 	{
 	}
