@@ -54,7 +54,7 @@ public static class Commands
 				Host.Button (w[1]);
 				break;
 			case "where":
-				return w[1] + " at " + target.transform.position + " rotation " + target.transform.eulerAngles;
+				return w[1] + " at " + target.transform.position + " rotation " + target.transform.eulerAngles + " scale " + target.transform.localScale;
 			case "list":
 				return string.Join (" ", Host.objects.Where (g => g.activeInHierarchy).Select (g => g.name));
 			default:
@@ -98,10 +98,10 @@ public static class Commands
 				if (image != null && image.enabled && image.sprite != null)
 					s.AppendLine (g.name + ": [" + image.sprite.name + "]");
 				if (audio != null && audio.isPlaying)
-					s.AppendLine ("sound: " + audio.clip.name);
+					s.AppendLine ("sound: " + audio.clip.name + (audio.volume < 0.995f ? " " + (audio.volume * 100).ToString ("0") + "%" : ""));
 			}
 		}
-		foreach (string label in Host.labels)
+		foreach (string label in Host.labels.Where (l => l != ""))
 			s.AppendLine ("GUI: " + label);
 		return s.ToString ().TrimEnd ();
 	}

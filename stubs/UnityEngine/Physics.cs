@@ -68,11 +68,12 @@ namespace UnityEngine
 			return Raycast (ray, out hit, Mathf.Infinity);
 		}
 
-		// The nearest box the ray enters; boxes that hold its origin are passed over.
+		// The nearest box the ray enters; boxes that hold its origin are passed over, and so are
+		// trigger zones, as if they lay on the layer that rays ignore.
 		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = new RaycastHit { distance = maxDistance };
-			foreach (Collider c in Host.All<Collider> ())
+			foreach (Collider c in Host.All<Collider> ().Where (c => !c.isTrigger))
 			{
 				float near = 0, far = hit.distance;
 				bool inside = true;
@@ -99,7 +100,8 @@ namespace UnityEngine
 			return hit.transform != null;
 		}
 
-		// Trigger zones against the colliders of character controllers and rigidbodies.
+		// Trigger zones against the colliders of character controllers and rigidbodies; a body stays
+		// in a zone from the step it enters.
 		internal static void Step ()
 		{
 			List<Collider> colliders = Host.All<Collider> ().ToList ();
@@ -115,7 +117,11 @@ namespace UnityEngine
 			foreach (Tuple<Collider, Collider> p in pairs.Where (p => !now.Contains (p) && !p.Item1.destroyed && !p.Item2.destroyed).ToList ())
 				Touch (p, "OnTriggerExit");
 			foreach (Tuple<Collider, Collider> p in now)
-				Touch (p, pairs.Contains (p) ? "OnTriggerStay" : "OnTriggerEnter");
+			{
+				if (!pairs.Contains (p))
+					Touch (p, "OnTriggerEnter");
+				Touch (p, "OnTriggerStay");
+			}
 			pairs.Clear ();
 			pairs.UnionWith (now);
 		}
