@@ -14,21 +14,23 @@ static class Play
 	// What the stand-ins printed since the start: ads, addresses, scene loads, the quit.
 	public static string Printed { get { return printed.ToString (); } }
 
-	public static string Start (string scene)
+	public static string Start (string scene, bool english = false)
 	{
 		Host.prefsPath = Path.GetTempFileName ();
 		File.Delete (Host.prefsPath);
-		return Restart (scene);
+		return Restart (scene, english);
 	}
 
 	// The program started again: the same PlayerPrefs file, the scripts' statics as at launch.
-	public static string Restart (string scene)
+	// English as if chosen in the menu before.
+	public static string Restart (string scene, bool english = false)
 	{
 		if (!registered)
 			Scenes.Register ();
 		registered = true;
-		Lang.rus = true;
-		Lang.eng = Lang.tur = Lang.por = Lang.isp = false;
+		Lang.rus = !english;
+		Lang.eng = english;
+		Lang.tur = Lang.por = Lang.isp = false;
 		printed = new StringWriter ();
 		System.Console.SetOut (printed);
 		Host.Start (scene);
