@@ -20,9 +20,9 @@ public static partial class Scenes
 		GameObject character = Obj ("character2D", new Vector3 (100, 1, 0), null, "Player");
 		Add<Platformer2DUserControl> (character);
 		character.GetComponent<PlatformerCharacter2D> ().m_GroundCheck = Obj ("GroundCheck", new Vector3 (100, 0.5f, 0), character.transform).transform;
-		GameObject restart = Obj ("Restarter", new Vector3 (108, -5, 0));
+		GameObject restart = Obj ("Restarter", new Vector3 (100, -5, 0));
 		Add<Restarter> (restart);
-		Box2D (restart, 6, 2).isTrigger = true;
+		Box2D (restart, 60, 2).isTrigger = true;
 	}
 
 	static Collider2D Box2D (GameObject g, float x, float y)
