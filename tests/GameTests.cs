@@ -120,6 +120,7 @@ public class GameTests
 	public void KeyUnlocksTheInnerDoorAndStartsTheCrying ()
 	{
 		Begin ();
+		Play.Do ("goto Zadanie2", "click backDoor", "wait 1.6");
 		Host.Find ("Player").transform.position = new Vector3 (60, 1, -196);
 		Assert.DoesNotContain ("keySound", Play.Do ("click key"));
 		Assert.Contains ("sound: keySound", Play.Do ("goto key", "click key"));
@@ -203,8 +204,9 @@ public class GameTests
 		WaitFor ("scrim");
 		Play.Do ("press buttonEyes", "wait 0.3");
 		Assert.True (Active ("scrim"));
+		Play.Do ("wait 3.7");
 		Assert.False (Active ("canvasGameOver"));
-		Assert.Contains ("textGameOver: Game Over", Play.Do ("wait 4"));
+		Assert.Contains ("textGameOver: Game Over", Play.Do ("wait 0.3"));
 		Assert.Contains ("sound: deadSound", Play.Do ("wait 0.1"));
 		Assert.False (Active ("buttonEyes"));
 		Play.Do ("press MainMenu2");
@@ -219,7 +221,8 @@ public class GameTests
 		Vector3[] parts = Enumerable.Range (1, 13).Select (i => Host.Find ("part" + i).transform.position).ToArray ();
 		Assert.All (parts, p => Assert.Contains (p, spawns));
 		Assert.Equal (13, parts.Distinct ().Count ());
-		Assert.DoesNotContain ("partSound", Play.Do ("goto part2", "click part1"));
+		Host.Find ("Player").transform.position = Host.Find ("part1").transform.position + new Vector3 (0, -0.6f, 3.2f);
+		Assert.DoesNotContain ("partSound", Play.Do ("click part1"));
 		Assert.Contains ("sound: partSound", Play.Do ("goto part1", "click part1"));
 		Assert.Contains ("textPart: Found parts: 1 of 13", Play.Do ("click part1"));
 		for (int i = 2; i <= 12; i++)
@@ -318,7 +321,7 @@ public class GameTests
 	public void ClockFpsCandleHeadAndGaze ()
 	{
 		Begin ();
-		Assert.Contains ("timer: 0:06", Play.Do ("wait 1.1"));
+		Assert.Contains ("timer: 1:01", Play.Do ("wait 56.1"));
 		Assert.Contains ("GUI: FPS :60", Play.Do ("wait 0.1"));
 		Assert.Contains ("GUI: Pause", Play.Do ("press PauseOn", "wait 0.6"));
 		Play.Do ("press PauseOff", "wait 0.1");
