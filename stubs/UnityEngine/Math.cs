@@ -71,11 +71,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 		}
-
-		public override string ToString ()
-		{
-			return string.Format ("({0:0.00}, {1:0.00})", x, y);
-		}
 	}
 
 	public struct Color
@@ -111,8 +106,6 @@ namespace UnityEngine
 		public const float Rad2Deg = 180f / (float)Math.PI;
 
 		public static float Round (float f) { return (float)Math.Round (f); }
-		public static float Abs (float f) { return Math.Abs (f); }
-		public static float Min (float a, float b) { return Math.Min (a, b); }
 		public static float Clamp (float value, float min, float max) { return Math.Max (min, Math.Min (max, value)); }
 	}
 

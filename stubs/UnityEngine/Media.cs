@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f;
+		float fieldOfView = 60f;
 
 		public static Camera main
 		{
@@ -88,7 +88,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool playOnAwake = true;
 		internal AudioClip playing;
 		float end;
 
@@ -108,9 +107,10 @@ namespace UnityEngine
 			end = Host.realTime + clip.length;
 		}
 
+		// Plays on awake, as Unity's does by default.
 		void OnEnable ()
 		{
-			if (playOnAwake && clip != null)
+			if (clip != null)
 				Play ();
 		}
 	}
@@ -142,7 +142,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
+		readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 
 		public void SetBool (string name, bool value)
 		{
@@ -153,7 +153,7 @@ namespace UnityEngine
 	// Walks straight to its destination at its speed.
 	public class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f;
+		float speed = 3.5f;
 		public Vector3 velocity;
 		Vector3 destination;
 		bool going;

@@ -37,8 +37,6 @@ namespace UnityEngine
 			transform = AddComponent<Transform> ();
 		}
 
-		public bool activeSelf { get { return active; } }
-
 		public bool activeInHierarchy
 		{
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }

@@ -55,7 +55,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public float distance;
+		internal float distance;
 	}
 
 	public static class Physics
