@@ -1,6 +1,6 @@
 // The scene "game": the house at night. The player starts outside, north of the house; the
 // house (the rain zone) spans x -20 to 140 and z -260 to -180. Things that are clicked stand
-// at eye height (1.6), 20 units apart, so that no click reaches two of them; zones are 4 by 5.
+// at eye height (1.6); doors stand apart, so that no click reaches two of them; zones are 4 by 5.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
