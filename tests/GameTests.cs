@@ -60,6 +60,7 @@ public class GameTests
 		Play.Do ("press PauseOff");
 		Assert.True (Time.timeScale == 1 && Play.Get<FirstPersonController> ("Player").enabled && !Play.Get<BlurOptimized> ("MainCamera").enabled);
 		Assert.DoesNotContain ("textPause", Play.Do ("press PauseOn", "press Replay"));
+		Assert.Contains ("textPause: Pause", Play.Do ("press PauseOn"));
 		Assert.Contains ("scene loaded: game", Play.Printed);
 		Play.Restart ("game", true);
 		Assert.Contains ("textSlVol: Volume: 40%", Play.Do ("press PauseOn"));
