@@ -51,8 +51,8 @@ public static partial class Scenes
 
 		StartScene intro = Add<StartScene> (Obj ("StartScene", null));
 		intro.textSS = Text ("textSS", intro.transform);
-		intro.closeButton = Text ("closeButton", intro.transform);
 		intro.buttonClose = Button ("buttonClose", intro.transform, intro.ButtonClose, false);
+		intro.closeButton = Text ("closeButton", intro.buttonClose.transform);
 
 		// Outside: the front door, locked, and the back door with the key in its lock.
 		GameObject frontDoor = Obj ("frontDoor", new Vector3 (0, 1.6f, -180.5f), null, "Door");

@@ -40,6 +40,7 @@ public class GameTests
 	{
 		Assert.Contains ("textSS: I recently bought a house", Play.Start ("game", true));
 		Assert.Equal ("can't press buttonClose", Play.Do ("axis Vertical 1", "wait 1", "press buttonClose"));
+		Assert.DoesNotContain ("closeButton", Commands.Screen ());
 		Assert.Equal (-150, Host.Find ("Player").transform.position.z, 2);
 		Assert.Contains ("closeButton: [Close]", Play.Do ("wait 4"));
 		Play.Do ("press buttonClose", "wait 1");
