@@ -212,6 +212,7 @@ public static partial class Scenes
 		intPart.GO = new[] { docs3.gameObject };
 		intPart.textEnd = Text ("textEnd", docs3.canvasEnd.transform);
 		intPart.textMainMenu = Text ("textMainMenu2", docs3.canvasEnd.transform);
+		Button ("MainMenu3", docs3.canvasEnd.transform, pause.MainMenu);
 
 		// The picture that screams.
 		kartinaScrim kartina = Add<kartinaScrim> (Zone ("kartinaScrim", 80, -230));

@@ -250,6 +250,8 @@ public class GameTests
 		Assert.Contains ("ad shown", Play.Printed);
 		Assert.Contains ("sound: aud", Play.Do ("wait 0.1"));
 		Assert.Equal (0, Time.timeScale);
+		Play.Do ("press MainMenu3");
+		Assert.True (Application.loadedLevelName == "menu" && Time.timeScale == 1);
 	}
 
 	[Fact]
