@@ -16,13 +16,13 @@ public static partial class Scenes
 		Add<FourWayController> (Obj ("fourWay", new Vector3 (5, 0, 0)));
 		Add<ThidPersonExampleController> (Obj ("thirdPerson", new Vector3 (5, 0, 5)));
 
-		Box2D (Obj ("ground", new Vector3 (100, 0, 0)), 10, 1);
+		Box2D (Obj ("ground", new Vector3 (100, 0, 0)), 100, 1);
 		GameObject character = Obj ("character2D", new Vector3 (100, 1, 0), null, "Player");
 		Add<Platformer2DUserControl> (character);
 		character.GetComponent<PlatformerCharacter2D> ().m_GroundCheck = Obj ("GroundCheck", new Vector3 (100, 0.5f, 0), character.transform).transform;
 		GameObject restart = Obj ("Restarter", new Vector3 (100, -5, 0));
 		Add<Restarter> (restart);
-		Box2D (restart, 60, 2).isTrigger = true;
+		Box2D (restart, 160, 2).isTrigger = true;
 	}
 
 	static Collider2D Box2D (GameObject g, float x, float y)

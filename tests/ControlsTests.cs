@@ -41,7 +41,7 @@ public class ControlsTests
 	[Fact]
 	public void FourWayTakesTheNearestDirection ()
 	{
-		// Each from a fresh scene: the 2D character runs on the same stick into its restart zone.
+		// Each from a fresh scene, the object back at its start.
 		string[][] sticks = { new[] { "0.7", "0.3" }, new[] { "-0.3", "-0.7" }, new[] { "-0.7", "0.3" } };
 		Vector3[] ends = { new Vector3 (5, 0, -1), new Vector3 (4, 0, 0), new Vector3 (5, 0, 1) };
 		for (int i = 0; i < 3; i++)
@@ -73,8 +73,8 @@ public class ControlsTests
 		Transform t = Play.Get<Transform> ("character2D");
 		Play.Do ("button Jump", "wait 0.3");
 		Assert.True (t.position.y > 2);
-		Play.Do ("wait 1.5", "axis Horizontal 1", "wait 0.8", "axis Horizontal 0");
-		Assert.True (t.position.x > 105);
+		Play.Do ("wait 1.5", "axis Horizontal 1", "wait 5.3", "axis Horizontal 0");
+		Assert.True (t.position.x > 150);
 		Play.Do ("wait 1");
 		Assert.Equal (100, Play.Get<Transform> ("character2D").position.x);
 	}
