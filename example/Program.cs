@@ -10,7 +10,6 @@ public static class Program
 		Host.prefsPath = System.IO.Path.Combine (AppContext.BaseDirectory, "PlayerPrefs.txt");
 		Scenes.Register ();
 		Host.Start (args.Length > 0 ? args[0] : "menu");
-		Host.Frame ();
 		Console.WriteLine (Commands.Screen ());
 		string line;
 		while (!Host.quit && (line = Console.ReadLine ()) != null && line.Trim () != "quit")

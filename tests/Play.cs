@@ -34,7 +34,6 @@ static class Play
 		printed = new StringWriter ();
 		System.Console.SetOut (printed);
 		Host.Start (scene);
-		Host.Frame ();
 		return Commands.Screen ();
 	}
 
