@@ -18,9 +18,7 @@ public class ThidPersonExampleController : MonoBehaviour
 
     public void Update () 
     {
-        // Stick vertical goes into y, which TransformDirection maps along the camera's up before y
-        // is dropped.
-        Vector3 movementVector = new Vector3(CnControls.CnInputManager.GetAxis("Horizontal"), CnControls.CnInputManager.GetAxis("Vertical"));
+        Vector3 movementVector = new Vector3(CnControls.CnInputManager.GetAxis("Horizontal"), 0f, CnControls.CnInputManager.GetAxis("Vertical"));
         Vector3 velocity = Vector3.zero;
 
         if (movementVector.sqrMagnitude > 0.001f)

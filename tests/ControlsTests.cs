@@ -64,6 +64,9 @@ public class ControlsTests
 		Assert.Equal (0, t.position.z, 2);
 		Assert.Equal (180, t.eulerAngles.y, 1);
 		Assert.True (t.position.y < -5);
+		Play.Do ("axis Horizontal 0", "axis Vertical 1", "wait 0.5");
+		Assert.Equal (10, t.position.x, 2);
+		Assert.Equal (90, t.eulerAngles.y, 1);
 	}
 
 	[Fact]
