@@ -23,7 +23,7 @@ public class Doors : MonoBehaviour
 		{ 
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
 			distance = Vector3.Distance(GameObject.FindGameObjectWithTag("Player").transform.position, transform.position);
-			if (distance < 3f && Physics.Raycast (ray, out hit, 4f) && hit.transform.tag == "Door" && !GO.GetComponent<Animation>().isPlaying && !GetComponent<AudioSource>().isPlaying) 
+			if (distance < 3f && Physics.Raycast (ray, out hit, 4f) && hit.transform == transform && !GO.GetComponent<Animation>().isPlaying && !GetComponent<AudioSource>().isPlaying) 
 			{
 				open = !open;
 			} 

@@ -20,7 +20,7 @@ public class NeedKey : MonoBehaviour
 		{ 
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
 			distance = Vector3.Distance(GameObject.FindGameObjectWithTag("Player").transform.position, transform.position);
-			if (distance < 3f && Physics.Raycast (ray, out hit) && hit.transform.tag == "Door" && knopka) 
+			if (distance < 3f && Physics.Raycast (ray, out hit) && hit.transform == transform && knopka) 
 			{
 				StartCoroutine(TextNeedKey());
 				aus.clip = doorLock;

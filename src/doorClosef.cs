@@ -72,7 +72,7 @@ public class doorClosef : MonoBehaviour
             {
                 if (Physics.Raycast(ray, out hit, 4))
                 {
-                    if (hit.transform.tag == "Door")
+                    if (hit.transform == door.transform)
                     {
                         openD = false; 
                         StartCoroutine(Scrimer());

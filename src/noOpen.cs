@@ -30,7 +30,7 @@ public class noOpen : MonoBehaviour
 			if (distance < 3) {
 				var ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 				if (Physics.Raycast (ray, out hit)) {
-					if (hit.transform.tag == "Door") {
+					if (hit.transform == transform) {
 						// proverka blocks new clicks until the lock sound plus 5 seconds have
 						// passed.
 						if (!proverka) {

@@ -80,6 +80,7 @@ public class GameTests
 		Begin ();
 		Animation animation = Play.Get<Animation> ("Doors1");
 		AudioSource sound = Play.Get<AudioSource> ("Doors1");
+		Host.Find ("exitDoor2").transform.position = new Vector3 (2, 1.6f, -200);
 		Host.Find ("Player").transform.position = new Vector3 (0, 1, -196.5f);
 		Play.Do ("click Doors1");
 		Assert.False (sound.isPlaying || animation.isPlaying);
@@ -87,6 +88,7 @@ public class GameTests
 		Assert.True (sound.isPlaying && animation.isPlaying);
 		Assert.Equal ("doorOpen", sound.clip.name);
 		Assert.Equal ("anim", animation.playing.name);
+		Assert.False (Play.Get<Doors> ("exitDoor2").open);
 		Play.Do ("wait 2", "click Doors1");
 		Assert.Equal ("doorClosed", sound.clip.name);
 		Assert.Equal ("animNazad", animation.playing.name);
@@ -114,6 +116,8 @@ public class GameTests
 		Assert.Contains ("sound: doorLocked", Play.Do ("goto innerDoor", "click innerDoor"));
 		Assert.Contains ("textNeedKey: Closed. The key must be in a different room.", Play.Do ("wait 1.6"));
 		Assert.DoesNotContain ("textNeedKey", Play.Do ("wait 5"));
+		Host.Find ("Doors1").transform.position = new Vector3 (22, 1.6f, -200);
+		Assert.DoesNotContain ("doorLocked", Play.Do ("goto Doors1", "click Doors1"));
 		Play.Do ("click innerDoor");
 		Assert.False (Play.Get<Doors> ("innerDoor").open);
 	}
@@ -168,7 +172,9 @@ public class GameTests
 		Play.Do ("goto doorSlam", "click doorSlam", "wait 2", "goto Docs", "click Docs", "press ButtonClosed");
 		Assert.Contains ("sound: doorClosed", Play.Do ("goto doorClosef"));
 		Assert.False (Play.Get<Doors> ("doorSlam").open);
-		Assert.Contains ("sound: aud", Play.Do ("wait 2.1", "goto doorSlam", "click doorSlam", "wait 1.1"));
+		Host.Find ("exitDoor2").transform.position = new Vector3 (22, 1.6f, -236);
+		Assert.DoesNotContain ("sound: aud", Play.Do ("wait 2.1", "goto doorSlam", "click exitDoor2", "wait 1.1"));
+		Assert.Contains ("sound: aud", Play.Do ("click doorSlam", "wait 1.1"));
 		Assert.Contains ("sound: aud2", Play.Do ("wait 1.5"));
 		Play.Do ("wait 1.6");
 		Assert.True (Active ("scrimer") && !Play.Get<FirstPersonController> ("Player").enabled);
@@ -282,6 +288,8 @@ public class GameTests
 		Assert.False (Play.Get<Doors> ("exitDoor1").open);
 		Assert.Contains ("textLock: I can not open the door.", Play.Do ("wait 1.6"));
 		Assert.DoesNotContain ("textLock", Play.Do ("wait 5"));
+		Host.Find ("Doors1").transform.position = new Vector3 (95, 1.6f, -204);
+		Assert.DoesNotContain ("doorLocked", Play.Do ("goto Doors1", "click Doors1"));
 	}
 
 	[Fact]
