@@ -21,6 +21,7 @@ public class eyesClosed : MonoBehaviour
 	}
 	public void StartEyes()
 	{
+		StopAllCoroutines();
 		open = !open;
 		if (open) {StartCoroutine(EyesOpen());}
 		else {StartCoroutine(EyesClose());}

@@ -152,6 +152,11 @@ namespace UnityEngine
 			Host.StartCoroutine (this, routine);
 		}
 
+		public void StopAllCoroutines ()
+		{
+			Host.StopCoroutines (this);
+		}
+
 		public void InvokeRepeating (string methodName, float time, float repeatRate)
 		{
 			Host.invokes.Add (new Host.Invoke { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
