@@ -101,7 +101,7 @@ public class Docs3 : MonoBehaviour
 
 			Time.timeScale = 0f;
 			canvasEnd.SetActive(true);
-			yield return new WaitForSeconds(aud.length);
+			yield return new WaitForSecondsRealtime(aud.length);
 			Destroy(gameObject);
 	}
 }

@@ -153,6 +153,7 @@ public class ScrimAI2 : MonoBehaviour
 		if(timerGameOver <= 0 && !gameOver)
 		{ 
 			StartCoroutine(GameOver()); 
+			gameOver = true;
 		}
 		if (scrim.gameObject.activeInHierarchy) 
 		{

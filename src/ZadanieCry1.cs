@@ -29,6 +29,7 @@ public class ZadanieCry1 : MonoBehaviour
 					if (hit.transform.tag == "Door") 
 					{
 						StartCoroutine(CryDestroy());
+						enabled = false;
 					}
 				}
 			}

@@ -19,8 +19,8 @@ public class rain : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		fpc.m_FootstepSounds = fsWood;
 		if (other.tag == "Player") {
+			fpc.m_FootstepSounds = fsWood;
 			rainGO.SetActive (false);
 			StartCoroutine (RainOff());
 
@@ -29,8 +29,8 @@ public class rain : MonoBehaviour
 
 	void OnTriggerExit(Collider other)
 	{
-		fpc.m_FootstepSounds = fsGrass;
 		if (other.tag == "Player") {
+			fpc.m_FootstepSounds = fsGrass;
 			rainGO.SetActive (true);
 			StartCoroutine (RainOn());
 		}
