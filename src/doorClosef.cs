@@ -96,18 +96,18 @@ public class doorClosef : MonoBehaviour
 		scrimer.GetComponent<AudioSource> ().Play ();
         fpc.enabled = false;
         yield return new WaitForSeconds(1);
-		for (float timer = 1, timer2 = 1; timer < 1.81f && timer2 < 1.81f; timer += 0.08f, timer2 += 0.08f) 
+		for (float timer = 1; timer < 1.81f; timer += 0.08f) 
         {
             imageOne.transform.localScale = new Vector3(1, timer, 1);
-            imageTwo.transform.localScale = new Vector3(1, timer2, 1);
+            imageTwo.transform.localScale = new Vector3(1, timer, 1);
             yield return new WaitForSeconds(0.01f);
         }
         scrimer.SetActive(false); 
         yield return new WaitForSeconds(1);
-		for (float timer = 1.81f, timer2 = 1.81f; timer > 1 && timer2 > 1;timer -= 0.08f, timer2 -= 0.08f) 
+		for (float timer = 1.81f; timer > 1; timer -= 0.08f) 
         {
             imageOne.transform.localScale = new Vector3(1,timer,1);
-            imageTwo.transform.localScale = new Vector3(1, timer2, 1);
+            imageTwo.transform.localScale = new Vector3(1, timer, 1);
             yield return new WaitForSeconds(0.01f);
         }
 		Destroy (canvasEyesDemo);

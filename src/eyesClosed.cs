@@ -29,27 +29,23 @@ public class eyesClosed : MonoBehaviour
 	IEnumerator EyesOpen()
 	{
 		float i = 1.81f;
-		float j = 1.81f;
-		while (i > 1  && j > 1)
+		while (i > 1)
 		{
 			imageOne.transform.localScale = new Vector3(1,i,1);
-			imageTwo.transform.localScale = new Vector3(1,j,1);
+			imageTwo.transform.localScale = new Vector3(1,i,1);
 			yield return new WaitForSeconds(0.01f);
 			i-=0.08f;
-			j-=0.08f;
 		}
 	}
 	IEnumerator EyesClose()
 	{
 		float i = 1f;
-		float j = 1f;
-		while (i < 1.81  && j < 1.81)
+		while (i < 1.81)
 		{
 			imageOne.transform.localScale = new Vector3(1,i,1);
-			imageTwo.transform.localScale = new Vector3(1,j,1);
+			imageTwo.transform.localScale = new Vector3(1,i,1);
 			yield return new WaitForSeconds(0.01f);
 			i+=0.08f;
-			j+=0.08f;
 		}
 		scr2.ScrimOff();
 	}
