@@ -127,27 +127,27 @@ public class Pause : MonoBehaviour
 	{     
 		AudioListener.volume = i;		      
 		
-		float cn = i * 100;		
+		float proc = i * 100;		
 		
 		if (Lang.rus)         
 		{             
-			textSlVol.text = "Громкость: " + cn.ToString("n0") + "%";         
+			textSlVol.text = "Громкость: " + proc.ToString("n0") + "%";         
 		}         
 		else if (Lang.eng)         
 		{             
-			textSlVol.text = "Volume: " + cn.ToString("n0") + "%";         
+			textSlVol.text = "Volume: " + proc.ToString("n0") + "%";         
 		}
         else if (Lang.tur)
         {
-            textSlVol.text = "Volume: " + cn.ToString("n0") + "%";
+            textSlVol.text = "Volume: " + proc.ToString("n0") + "%";
         }
 		else if (Lang.por)
 		{
-			textSlVol.text = "Volume: " + cn.ToString("n0") + "%";
+			textSlVol.text = "Volume: " + proc.ToString("n0") + "%";
 		} 
 		else if (Lang.isp)
 		{
-			textSlVol.text = "Volumen: " + cn.ToString("n0") + "%";
+			textSlVol.text = "Volumen: " + proc.ToString("n0") + "%";
 		} 
 		
 		PlayerPrefs.SetFloat("volume", i);     
