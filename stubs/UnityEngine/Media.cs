@@ -140,13 +140,11 @@ namespace UnityEngine
 		}
 	}
 
+	// Nothing is animated here, and no script reads a parameter back.
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
-
 		public void SetBool (string name, bool value)
 		{
-			bools[name] = value;
 		}
 	}
 
